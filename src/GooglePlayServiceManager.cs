@@ -142,7 +142,7 @@ public class GooglePlayServiceManager : MonoBehaviour {
         print("getting list of ids");
         var templist = new List<string>();
         // Loads up to 10 public all-time scores centred on the player. Results arrive later, in
-        // the callback.
+        // the callback, so the users are loaded from there.
         PlayGamesPlatform.Instance.LoadScores("YOUR_LEADERBOARD_ID",
             LeaderboardStart.PlayerCentered,10
             ,LeaderboardCollection.Public,LeaderboardTimeSpan.AllTime,
@@ -150,8 +150,8 @@ public class GooglePlayServiceManager : MonoBehaviour {
                 for(int a=0;a<users.Scores.Length;a++)
                 {
                     Debug.Log(users.Scores[a].userID + ":userID on left::Ivalue in right:" + a);
+                    templist.Add(users.Scores[a].userID);
                 }
-            });
 
        Social.LoadUsers(templist.ToArray(), (IUserProfile[] user) =>
         {
@@ -160,6 +160,7 @@ public class GooglePlayServiceManager : MonoBehaviour {
                 print(user[a].userName);
             }
         });
+            });
     }
 
     //Method used to present completed percentage and id of the achievements

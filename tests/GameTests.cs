@@ -72,6 +72,7 @@ public class GameTests
         manager.ReportingScore(300);
         manager.ShowLeaderboards();
         Assert.Contains("local-player:userID on left", log.ToString());
+        Assert.Contains("LocalPlayer", log.ToString());
     }
 
     [Fact]
