@@ -25,9 +25,9 @@ public class Program
         generator.waitTime = 1f;
 
         GameObject player = new GameObject();
-        player.AddComponent<HidecoinEffct>();
-        player.AddComponent<MUvingSound>();
-        player.AddComponent<soundPláyhip>();
+        player.AddComponent<HidecoinEffect>();
+        player.AddComponent<MovingSound>();
+        player.AddComponent<soundPlayhip>();
         Showhide showhide = player.AddComponent<Showhide>();
         GameObject coin = new GameObject { tag = "hidecoin" };
         GameObject wall = new GameObject();

@@ -123,7 +123,7 @@ public class GameTests
     public void HidesOnlyTaggedCoins()
     {
         GameObject player = new GameObject();
-        player.AddComponent<HidecoinEffct>();
+        player.AddComponent<HidecoinEffect>();
         GameObject coin = new GameObject { tag = "hidecoin" };
         GameObject wall = new GameObject();
         player.SendMessage("OnTriggerEnter", coin.AddComponent<Collider>());

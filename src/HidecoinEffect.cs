@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class HidecoinEffct : MonoBehaviour {
+public class HidecoinEffect : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MUvingSound : MonoBehaviour
+public class MovingSound : MonoBehaviour
 {
     public GameObject head;
 

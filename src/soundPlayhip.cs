@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Adding this component adds no behaviour, because both callbacks are empty.
 /// </summary>
-public class soundPláyhip : MonoBehaviour {
+public class soundPlayhip : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
