@@ -95,29 +95,29 @@ public class GooglePlayServiceManager : MonoBehaviour {
         // 1200 coins reports tier 2 and adds 10 keys. Below 500 coins nothing is reported.
         if(managerdata.manager.Getcoin()>=500&&managerdata.manager.Getcoin()<1000)
         {
-            DefaulReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_1", 5);
+            DefaultReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_1", 5);
         }
         else if(managerdata.manager.Getcoin()>=1000&&managerdata.manager.Getcoin()<5000)
         {
-            DefaulReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_2", 10);
+            DefaultReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_2", 10);
         }
         else if(managerdata.manager.Getcoin()>=5000&&managerdata.manager.Getcoin()<10000)
         {
-            DefaulReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_3", 50);
+            DefaultReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_3", 50);
         }
         else if (managerdata.manager.Getcoin() >= 10000 && managerdata.manager.Getcoin() < 20000)
         {
-            DefaulReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_4", 100);
+            DefaultReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_4", 100);
         }
         else if (managerdata.manager.Getcoin() >= 20000)
         {
-            DefaulReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_5", 200);
+            DefaultReportingProgressSyntax("YOUR_ACHIEVEMENT_ID_5", 200);
         }
         
     }
 
     //Defaultsyntax for reporting progress
-    private void DefaulReportingProgressSyntax(string Id,int keystoadd)
+    private void DefaultReportingProgressSyntax(string Id,int keystoadd)
     {
         // Reporting 100 percent unlocks the achievement at once. Keys are added on every
         // successful report, so a repeat call adds them again: 30 saved keys become 40 for tier 2.
